@@ -47,8 +47,8 @@ namespace JalleRix.RSS
                 RSSFeedItem castItem = new RSSFeedItem();
 
                 // 2.1 copy item data through from original feed
-                castItem.Title = item.Title.Text;
-                // Content and Summary can be absent; null is passed through, and string.Format
+                castItem.Title = item.Title != null ? item.Title.Text : null;
+                // Title, Content and Summary can be absent; null is passed through, and string.Format
                 // later renders it as empty.
                 castItem.Content = item.Content != null ? item.Content.Text : null;
                 castItem.Summary = item.Summary != null ? item.Summary.Text : null;

@@ -61,8 +61,9 @@ namespace Windows.Web.Syndication
         public DateTimeOffset PublishedDate => item.PublishDate;
         // RSS 2.0's <author> holds an e-mail address, which stands in for a missing name.
         public IEnumerable<SyndicationPerson> Authors => item.Authors.Select(a => new SyndicationPerson { Name = a.Name ?? a.Email });
-        public IEnumerable<Sm.SyndicationLink> Links => item.Links;
-        public Uri ExtraUri => item.Links.FirstOrDefault(l => l.RelationshipType == "enclosure")?.Uri;
+        // Relative links, such as a non-address RSS guid, are left out.
+        public IEnumerable<Sm.SyndicationLink> Links => item.Links.Where(l => l.Uri.IsAbsoluteUri);
+        public Uri ExtraUri => Links.FirstOrDefault(l => l.RelationshipType == "enclosure")?.Uri;
 
         static SyndicationText Text(Sm.TextSyndicationContent t) => t == null ? null : new SyndicationText { Text = t.Text };
     }

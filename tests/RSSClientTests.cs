@@ -44,6 +44,10 @@ public class RSSClientTests
         Assert.False(item.hasThumb);
         Assert.Equal("", item.ThumbnailSource);
 
+        item = (await client.GetFeeds(Feed("<item><guid>g</guid><description>D</description></item>"), 1)).Items[0];
+        Assert.Null(item.Title);
+        Assert.Equal("", item.Link.Url);
+
         await Assert.ThrowsAsync<UriFormatException>(() => client.GetFeeds("feed.xml", 1));
     }
 }
